@@ -848,7 +848,7 @@ namespace ORCA_Bridge
         #endregion
 
         #region api
-        private async Task<xmlio2> GetAPIJapanCode(string data_ID)
+        internal async Task<xmlio2> GetAPIJapanCode(string data_ID)
         {
             string url = string.Empty;
             if (AppInfo.SERVER_API != null)
@@ -882,7 +882,7 @@ namespace ORCA_Bridge
             return response;
         }
 
-        private async Task<string> GetAPIPassword(string pnCode, string passWord)
+        internal async Task<string> GetAPIPassword(string pnCode, string passWord)
         {
 
             string url = AppInfo.URL_ZALLEVEX_ORCARE + pnCode;

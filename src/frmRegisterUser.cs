@@ -644,7 +644,7 @@ namespace ORCA_Bridge
 
         #region SaveOnClick
 
-        private void SaveListDetailSelectItemToXml(LST_REGISTER_USER _mLstRegisterUser, string _strPathFile)
+        internal static void SaveListDetailSelectItemToXml(LST_REGISTER_USER _mLstRegisterUser, string _strPathFile)
         {
             try
             {
@@ -678,11 +678,11 @@ namespace ORCA_Bridge
             }
             catch (Exception e)
             {
-                Log4Net.Fatal(Name + @" - ロードファイル障害: " + e.Message);
+                Log4Net.Fatal(nameof(frmRegisterUser) + @" - ロードファイル障害: " + e.Message);
             }
         }
 
-        private void SaveListScreenToXml(LST_REGISTER_USER _mLstRegisterUser, string _strPathFile)
+        internal static void SaveListScreenToXml(LST_REGISTER_USER _mLstRegisterUser, string _strPathFile)
         {
             try
             {
@@ -736,7 +736,7 @@ namespace ORCA_Bridge
             }
             catch (Exception e)
             {
-                Log4Net.Error(Name + @" - ファイルに保存失敗: " + e.Message);
+                Log4Net.Error(nameof(frmRegisterUser) + @" - ファイルに保存失敗: " + e.Message);
             }
         }
         #endregion

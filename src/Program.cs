@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace ORCA_Bridge
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            log4net.Config.XmlConfigurator.Configure();
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMenu());
+        }
+    }
+}
