@@ -172,10 +172,9 @@ namespace ORCA_Bridge
                 var lstGr = new List<INSUARRANCE_GROUP>();
                 int groupNumber = 0;
                 var rowNumber = dgInsuarrance.Rows.Count;
-                // Rows.Count includes that blank new-entry row, so the limit is checked against
-                // data rows plus one; for example, 100 filled rows give a count of 101 and are
-                // rejected.
-                if (rowNumber > 100)
+                // Rows.Count includes the blank new-entry row, so the data rows are one fewer;
+                // for example, 100 filled rows give a count of 101 and are accepted.
+                if (rowNumber - 1 > 100)
                 {
                     MessageBox.Show("件数が100を超えています", "ORCA_Bridge");
                     return;

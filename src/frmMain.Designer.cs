@@ -105,6 +105,7 @@ namespace ORCA_Bridge
             this.Name = "frmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ORCAブリッヂ";
+            this.Shown += new System.EventHandler(this.frmMain_Shown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
             this.pnlMenu.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -15,6 +15,7 @@ namespace ORCA_Bridge
         private static readonly ILog Log4Net = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         public static bool _activated = false;
         private Form _currentForm;
+        private readonly string _formName;
 
         public frmMain(string formName, string active)
         {
@@ -23,7 +24,16 @@ namespace ORCA_Bridge
             {
                 _activated = true;
             }
-            ShowScreen(formName);
+            _formName = formName;
+        }
+
+        /// <summary>
+        /// The first screen is made once the window is shown: under Mono, ShowDialog disables
+        /// every form that exists before it, the embedded one too.
+        /// </summary>
+        private void frmMain_Shown(object sender, EventArgs e)
+        {
+            ShowScreen(_formName);
         }
 
         /// <summary>

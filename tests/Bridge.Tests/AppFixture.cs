@@ -126,6 +126,11 @@ namespace Bridge.Tests
         /// <summary>Runs an action that opens a modal dialog, without waiting for it.</summary>
         public void UiModal(Action action) => Menu.BeginInvoke(action);
 
+        /// <summary>Clicks a button without waiting for the dialog it may open.</summary>
+        public static void Click(Control form, string name) => form.BeginInvoke((Action)(() => Find<Button>(form, name).PerformClick()));
+
+        public static void On(Control form, Action action) => form.Invoke(action);
+
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         public static Form WaitForForm(Func<Form, bool> match, int seconds = 15)
