@@ -135,6 +135,7 @@ namespace ORCA_Bridge
                     rootNode.AppendChild(elmGroupNode);
                 }
                 xmlDocument.Save(AppInfo.PATH_XML_INSURRANCE);
+                dgInsuarrance.DataSource = null;
                 if (sourceInsurrance.Rows.Count > 0)
                 {
                     sourceInsurrance.Clear();
@@ -277,7 +278,9 @@ namespace ORCA_Bridge
 
                 xmlManual.Save(AppInfo.PATH_XML_INSURRANCE);
                 // The data is reloaded so that _insuarrances carries the new numbering that
-                // RemoveRow matches against.
+                // RemoveRow matches against. The table is refilled while the grid is unbound:
+                // Mono's grid loses track of rows when a bound table is cleared and filled again.
+                dgInsuarrance.DataSource = null;
                 ReadDataFromXMLFile();
                 dgInsuarrance.DataSource = sourceInsurrance;
             }

@@ -126,6 +126,10 @@ namespace ORCA_Bridge
             this.grdList.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdList_CellContentClick);
             this.grdList.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.grdList_DataError);
             // 
+            // bindingSource
+            // 
+            this.bindingSource.DataSource = typeof(ORCA_Bridge.Models.M12_IMPORT);
+            // 
             // dsRegister
             // 
             this.dsRegister.DataSetName = "dsRegister";
