@@ -41,7 +41,7 @@ namespace ORCA_Bridge.Utilities
 
         public static Task<T> CallAPIFromServerJson<T>(string url, string content)
         {
-            return Call(url, content ?? "", AppInfo.API_USER, AppInfo.API_KEY, AppInfo.PATH_PEM, AppInfo.PASSWORD_PEM, JsonConvert.DeserializeObject<T>);
+            return Call(url, content, AppInfo.API_USER, AppInfo.API_KEY, AppInfo.PATH_PEM, AppInfo.PASSWORD_PEM, JsonConvert.DeserializeObject<T>);
         }
 
         public static Task<string> GetAPIPassword(string url, string user, string password)
