@@ -140,6 +140,29 @@ namespace Bridge.Tests
             return found;
         }
 
+        /// <summary>
+        /// Opens the work window on a screen as the menu does once activated (behind the licence check).
+        /// </summary>
+        public Form OpenWorkWindow(string screen)
+        {
+            UiModal(() =>
+            {
+                var f = new frmMain(screen, "True");
+                f.EnableButton(frmMain._activated);
+                f.ShowDialog();
+            });
+            var main = WaitForForm(f => f is frmMain);
+            WaitFor(() => main.Controls.Find(screen, true).Length == 1);
+            return main;
+        }
+
+        public static void CloseWorkWindow(Form main)
+        {
+            Click(main, "btnBack");
+            WaitFor(() => !main.Visible);
+            frmMain._activated = false;
+        }
+
         /// <summary>Answers the open message box and returns its text.</summary>
         public static string Answer(DialogResult result)
         {

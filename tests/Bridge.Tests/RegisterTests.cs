@@ -22,19 +22,6 @@ namespace Bridge.Tests
             _app = app;
         }
 
-        private Form OpenWorkWindow(string screen)
-        {
-            _app.UiModal(() =>
-            {
-                var f = new frmMain(screen, "True");
-                f.EnableButton(frmMain._activated);
-                f.ShowDialog();
-            });
-            var main = WaitForForm(f => f is frmMain);
-            WaitFor(() => main.Controls.Find(screen, true).Length == 1);
-            return main;
-        }
-
         private static T Read<T>(string path)
         {
             using (var reader = new StreamReader(path))
@@ -69,7 +56,7 @@ namespace Bridge.Tests
         {
             OutputTests.Screens();
             var dir = Path.Combine(_app.Root, Guid.NewGuid().ToString("N"));
-            var main = OpenWorkWindow("frmRegisterUser");
+            var main = _app.OpenWorkWindow("frmRegisterUser");
             var register = Find<Form>(main, "frmRegisterUser");
 
             Click(register, "btnAddNew");
@@ -121,16 +108,14 @@ namespace Bridge.Tests
             Assert.Empty(Read<LST_M12_SCREEN>(AppInfo.PATH_XML_M12_DETAIL).lstM12_SCREEN);
             Assert.Empty(Read<LST_M12_Detail_Select_Item>(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM).lstM12_Detail_Select_Item);
 
-            Click(main, "btnBack");
-            WaitFor(() => !main.Visible);
-            frmMain._activated = false;
+            CloseWorkWindow(main);
         }
 
         [Fact]
         public void Insurance_mapping_registers_rows_refuses_an_empty_cell_and_more_than_100_rows_and_deletes_with_renumbering()
         {
             var original = File.ReadAllText(AppInfo.PATH_XML_INSURRANCE);
-            var main = OpenWorkWindow("frmConnectAPI");
+            var main = _app.OpenWorkWindow("frmConnectAPI");
             Click(main, "btnInsurrance");
             var mapping = WaitForForm(f => f is frmInsuarranceRegister);
             DataTable table = null;
@@ -178,9 +163,7 @@ namespace Bridge.Tests
             File.WriteAllText(AppInfo.PATH_XML_INSURRANCE, original);
             Click(mapping, "btnBack");
             WaitFor(() => !mapping.Visible);
-            Click(main, "btnBack");
-            WaitFor(() => !main.Visible);
-            frmMain._activated = false;
+            CloseWorkWindow(main);
         }
     }
 }

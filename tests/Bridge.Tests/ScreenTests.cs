@@ -52,14 +52,7 @@ namespace Bridge.Tests
         [Fact]
         public void Work_window_opened_as_activated_shows_the_register_screen_with_its_buttons_enabled()
         {
-            _app.UiModal(() =>
-            {
-                var f = new frmMain("frmRegisterUser", "True");
-                f.EnableButton(frmMain._activated);
-                f.ShowDialog();
-            });
-            var main = WaitForForm(f => f is frmMain);
-            WaitFor(() => main.Controls.Find("grdList", true).Length == 1);
+            var main = _app.OpenWorkWindow("frmRegisterUser");
             On(main, () =>
             {
                 Assert.True(Find<Button>(Find<Panel>(main, "pnlMenu"), "btnRegister").Enabled);
@@ -68,9 +61,7 @@ namespace Bridge.Tests
                 Assert.Empty(main.Controls.Find("grdList", true));
                 Assert.Single(main.Controls.Find("txtApiPort", true));
             });
-            Click(main, "btnBack");
-            WaitFor(() => !main.Visible);
-            frmMain._activated = false;
+            CloseWorkWindow(main);
         }
 
         [Fact]
