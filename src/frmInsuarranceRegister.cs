@@ -207,10 +207,10 @@ namespace ORCA_Bridge
                         return;
                     }
                     gr.GROUP_CODE = strCode;
-                    if (dgInsuarrance.Rows[i].Cells[1].Value == null)
+                    if (dgInsuarrance.Rows[i].Cells[1].Value == null || dgInsuarrance.Rows[i].Cells[1].Value == DBNull.Value)
                     {
                         // The GROUP_TYPE column is hidden, so rows added in the grid have no value
-                        // here and are stored as "NONE".
+                        // here (DBNull from the bound table) and are stored as "NONE".
                         gr.GROUP_TYPE = "NONE";
 
                     }

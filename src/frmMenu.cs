@@ -77,7 +77,7 @@ namespace ORCA_Bridge
                         _flag = null;
                         var theTask = Task.Run(() =>
                         {
-                            CallAPI();
+                            return CallAPI();
                         });
 
                         while (!_flag.HasValue)
@@ -123,9 +123,11 @@ namespace ORCA_Bridge
             {
                 AppInfo._lstConfigFormatDTOs.Clear();
                 XmlSerializer serializer = new XmlSerializer(typeof(GEE_CONFIG));
-                TextReader reader = new StreamReader(AppInfo.PATH_XML_GEE_CONFIG_FILE);
-                GEE_CONFIG gee_Config = (GEE_CONFIG)serializer.Deserialize(reader);
-                reader.Close();
+                GEE_CONFIG gee_Config;
+                using (TextReader reader = new StreamReader(AppInfo.PATH_XML_GEE_CONFIG_FILE))
+                {
+                    gee_Config = (GEE_CONFIG)serializer.Deserialize(reader);
+                }
 
                 foreach (var item in gee_Config.GEE_DETAILS)
                 {
@@ -272,9 +274,11 @@ namespace ORCA_Bridge
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(M21_CONFIG_CONNECT_API));
-                TextReader reader = new StreamReader(AppInfo.PATH_XML_M12_SETTING_API);
-                M21_CONFIG_CONNECT_API M21_CONFIG = (M21_CONFIG_CONNECT_API)serializer.Deserialize(reader);
-                reader.Close();
+                M21_CONFIG_CONNECT_API M21_CONFIG;
+                using (TextReader reader = new StreamReader(AppInfo.PATH_XML_M12_SETTING_API))
+                {
+                    M21_CONFIG = (M21_CONFIG_CONNECT_API)serializer.Deserialize(reader);
+                }
                 if (!string.IsNullOrEmpty(M21_CONFIG.WS_SERVER))
                 {
                     AppInfo.WS_SERVER = M21_CONFIG.WS_SERVER;
@@ -299,7 +303,7 @@ namespace ORCA_Bridge
                     _flag = null;
                     var theTask = Task.Run(() =>
                     {
-                        CallAPI();
+                        return CallAPI();
                     });
 
                     while (!_flag.HasValue)
@@ -512,9 +516,11 @@ namespace ORCA_Bridge
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(LST_M12_SCREEN));
-                TextReader reader = new StreamReader(AppInfo.PATH_XML_M12_DETAIL);
-                LST_M12_SCREEN lst_M12_SCREEN = (LST_M12_SCREEN)serializer.Deserialize(reader);
-                reader.Close();
+                LST_M12_SCREEN lst_M12_SCREEN;
+                using (TextReader reader = new StreamReader(AppInfo.PATH_XML_M12_DETAIL))
+                {
+                    lst_M12_SCREEN = (LST_M12_SCREEN)serializer.Deserialize(reader);
+                }
 
                 foreach (var item in lst_M12_SCREEN.lstM12_SCREEN)
                 {
@@ -1022,7 +1028,7 @@ namespace ORCA_Bridge
             return response;
         }
 
-        private async void CallAPI()
+        private async Task CallAPI()
         {
             data requestData = new data()
             {

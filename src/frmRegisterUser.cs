@@ -19,7 +19,7 @@ namespace ORCA_Bridge
     {
         private int _intMaxScreenID = 0;
         private int _intSreenIDSelectted = 0;
-        private List<DB_M12_Detail_Select_Item> _lstM12DetailSelectItem;
+        private List<DB_M12_Detail_Select_Item> _lstM12DetailSelectItem = new List<DB_M12_Detail_Select_Item>();
         public LST_REGISTER_USER _lstRegisterUser = new LST_REGISTER_USER();
         private static readonly ILog Log4Net = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -53,10 +53,10 @@ namespace ORCA_Bridge
 
         private void btnAddNew_Click(object sender, EventArgs e)
         {
-            // _ilnEditing holds the grid row numbers whose checkbox was clicked an odd number of
-            // times since the last clear. Before leaving the current view, each one's STATUS_CHECK
-            // is overwritten in lstM12_IMPORT, using the row number as the list index: an empty
-            // value becomes "true" and any other value becomes "false".
+            // _ilnEditing holds the lstM12_IMPORT indexes of the entries whose checkbox was clicked
+            // an odd number of times since the last clear. Before leaving the current view, each
+            // one's STATUS_CHECK is overwritten: an empty value becomes "true" and any other value
+            // becomes "false".
             foreach (var intIndex in _ilnEditing)
             {
                 if (string.IsNullOrEmpty(_lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK))
@@ -167,13 +167,15 @@ namespace ORCA_Bridge
 
                 if (e.ColumnIndex < 0 || e.RowIndex < 0 || dataGridView.Columns == null)
                     return;
+                // The grid lists one category only, so the clicked row is found in the whole list.
+                var intListIndex = _lstRegisterUser.lstM12_IMPORT.IndexOf((M12_IMPORT)dataGridView.Rows[e.RowIndex].DataBoundItem);
 
                 if (dataGridView.Columns[e.ColumnIndex].Name.Equals(colButton.Name))
                 {
                     foreach (var intIndex in _ilnEditing)
                     {
                         // The clicked row itself is left out of the reset.
-                        if (intIndex == e.RowIndex)
+                        if (intIndex == intListIndex)
                             continue;
                         if (string.IsNullOrEmpty(_lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK))
                         {
@@ -199,7 +201,7 @@ namespace ORCA_Bridge
                 {
                     foreach (var intIndex in _ilnEditing)
                     {
-                        if (intIndex == e.RowIndex)
+                        if (intIndex == intListIndex)
                             continue;
                         if (string.IsNullOrEmpty(_lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK))
                         {
@@ -225,7 +227,10 @@ namespace ORCA_Bridge
                         _lstRegisterUser.lstM12_IMPORT.Remove(item);
 
                         var strPathFileM12Detail = AppInfo.PATH_XML_M12_DETAIL;
-                        SaveListScreenToXml(_lstRegisterUser, strPathFileM12Detail);
+                        if (!SaveListScreenToXml(_lstRegisterUser, strPathFileM12Detail))
+                        {
+                            return;
+                        }
 
                         var strPathFileDetailSelectItem = AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM;
                         // The select-item file is rebuilt from the remaining entries, so the
@@ -246,13 +251,13 @@ namespace ORCA_Bridge
                 {
                     // A second click on the same row removes it again, so only rows with a pending
                     // toggle are tracked.
-                    if (!_ilnEditing.Contains(e.RowIndex))
+                    if (!_ilnEditing.Contains(intListIndex))
                     {
-                        _ilnEditing.Add(e.RowIndex);
+                        _ilnEditing.Add(intListIndex);
                     }
                     else
                     {
-                        _ilnEditing.Remove(e.RowIndex);
+                        _ilnEditing.Remove(intListIndex);
                     }
                 }
             }
@@ -318,7 +323,7 @@ namespace ORCA_Bridge
                 if (xDetailSelectItemNodeList != null)
                 {
                     // If loading fails, _lstM12DetailSelectItem keeps its previous value, which is
-                    // null if it has never loaded.
+                    // empty if it has never loaded.
                     _lstM12DetailSelectItem = new List<DB_M12_Detail_Select_Item>();
                     for (int i = 0; i < xDetailSelectItemNodeList.Count; i++)
                     {
@@ -493,13 +498,13 @@ namespace ORCA_Bridge
                             _lstRegisterUser.lstM12_IMPORT.Add(objData);
                         }
                         // Non-EXE entries are stored in the file as a folder plus a separate file
-                        // name. In memory SCRIPT_FILE holds the joined path, and the Contains
+                        // name. In memory SCRIPT_FILE holds the joined path, and the EndsWith
                         // check stops it from being appended twice. Paths of three characters or
                         // fewer, such as a drive root "C:\", already end in a separator. Example:
                         // "C:\scripts" + "a.bat" → "C:\scripts\a.bat", but "C:\" + "a.bat" →
                         // "C:\a.bat". This runs after Add, and the list holds this same object, so
                         // the listed entry gets the change too.
-                        if (objData.EXTEND != "EXE" && !(objData.SCRIPT_FILE.Contains(objData.NAME_FILE)))
+                        if (objData.EXTEND != "EXE" && !(objData.SCRIPT_FILE.EndsWith(objData.NAME_FILE)))
                         {
                             if (objData.SCRIPT_FILE.Length > 3)
                             {
@@ -682,7 +687,7 @@ namespace ORCA_Bridge
             }
         }
 
-        internal static void SaveListScreenToXml(LST_REGISTER_USER _mLstRegisterUser, string _strPathFile)
+        internal static bool SaveListScreenToXml(LST_REGISTER_USER _mLstRegisterUser, string _strPathFile)
         {
             try
             {
@@ -714,10 +719,11 @@ namespace ORCA_Bridge
                     objData2.WRITE_MODE = objData.WRITE_MODE;
                     // Reverses the join done on load, so the file again keeps the folder only.
                     // Example: "C:\scripts\a.bat" → "C:\scripts\" → "C:\scripts". "C:\a.bat" →
-                    // "C:\" stays as is, because its length is 3.
-                    if (objData2.EXTEND != "EXE" && objData2.SCRIPT_FILE.Contains(objData2.NAME_FILE))
+                    // "C:\" stays as is, because its length is 3. Only a file name at the end is
+                    // removed, and an empty one leaves the path as it is.
+                    if (objData2.EXTEND != "EXE" && !string.IsNullOrEmpty(objData2.NAME_FILE) && objData2.SCRIPT_FILE.EndsWith(objData2.NAME_FILE))
                     {
-                        objData2.SCRIPT_FILE = objData2.SCRIPT_FILE.Remove(objData2.SCRIPT_FILE.IndexOf(objData2.NAME_FILE));
+                        objData2.SCRIPT_FILE = objData2.SCRIPT_FILE.Remove(objData2.SCRIPT_FILE.Length - objData2.NAME_FILE.Length);
                         if (objData2.SCRIPT_FILE.Length > 3)
                         {
                             objData2.SCRIPT_FILE = objData2.SCRIPT_FILE.Remove(objData2.SCRIPT_FILE.LastIndexOf("\\"));
@@ -737,7 +743,10 @@ namespace ORCA_Bridge
             catch (Exception e)
             {
                 Log4Net.Error(nameof(frmRegisterUser) + @" - ファイルに保存失敗: " + e.Message);
+                MessageBox.Show(@"ファイルに保存できませんでした。", @"ORCA_Bridge", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
+            return true;
         }
         #endregion
 

@@ -153,6 +153,8 @@ namespace Bridge.Tests
             });
             var main = WaitForForm(f => f is frmMain);
             WaitFor(() => main.Controls.Find(screen, true).Length == 1);
+            // Waits on the UI thread until the screen has been shown and loaded.
+            On(main, () => { });
             return main;
         }
 

@@ -112,6 +112,45 @@ namespace Bridge.Tests
         }
 
         [Fact]
+        public void A_status_click_is_kept_for_the_clicked_entry_when_the_category_changes()
+        {
+            OutputTests.Screens(OutputTests.Screen("1", "CSV", _app.Root, "a.csv", "", 65001), OutputTests.Screen("2", "CSV", _app.Root, "b.csv", "", 65001));
+            var main = _app.OpenWorkWindow("frmRegisterUser");
+            var register = Find<Form>(main, "frmRegisterUser");
+
+            ClickCell(register, "colStatus");
+            On(register, () => Find<ComboBox>(register, "cboScreens").SelectedIndex = 0);
+            Click(register, "btnRegister");
+            Assert.Equal("登録します。よろしいですか？", Answer(DialogResult.OK));
+            On(register, () => { });
+            Assert.Equal(new[] { "True", "false" }, Read<LST_M12_SCREEN>(AppInfo.PATH_XML_M12_DETAIL).lstM12_SCREEN.Select(t => t.STATUS_CHECK));
+
+            CloseWorkWindow(main);
+        }
+
+        [Fact]
+        public void Register_screen_lists_entries_without_the_select_item_file_and_reports_a_delete_it_could_not_save()
+        {
+            var items = File.ReadAllText(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM);
+            OutputTests.Screens(OutputTests.Screen("2", "CSV", _app.Root, "a.csv", "", 65001));
+            File.Delete(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM);
+            var main = _app.OpenWorkWindow("frmRegisterUser");
+            var register = Find<Form>(main, "frmRegisterUser");
+            On(register, () => Assert.Equal("CSV", Find<DataGridView>(register, "grdList").Rows[0].Cells["colName"].Value));
+
+            File.Delete(AppInfo.PATH_XML_M12_DETAIL);
+            Directory.CreateDirectory(AppInfo.PATH_XML_M12_DETAIL);
+            ClickCell(register, "btnDelete");
+            Assert.Equal("削除します。よろしいですか？", Answer(DialogResult.Yes));
+            Assert.Equal("ファイルに保存できませんでした。", Answer(DialogResult.OK));
+
+            Directory.Delete(AppInfo.PATH_XML_M12_DETAIL);
+            OutputTests.Screens();
+            File.WriteAllText(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM, items);
+            CloseWorkWindow(main);
+        }
+
+        [Fact]
         public void Insurance_mapping_registers_rows_refuses_an_empty_cell_and_more_than_100_rows_and_deletes_with_renumbering()
         {
             var original = File.ReadAllText(AppInfo.PATH_XML_INSURRANCE);
@@ -129,15 +168,18 @@ namespace Bridge.Tests
                     Assert.Equal(expected, Answer(DialogResult.OK));
                 }
             }
-            int Groups() => File.ReadAllText(AppInfo.PATH_XML_INSURRANCE).Split(new[] { "<GROUP>" }, StringSplitOptions.None).Length - 1;
+            int Count(string text) => File.ReadAllText(AppInfo.PATH_XML_INSURRANCE).Split(new[] { text }, StringSplitOptions.None).Length - 1;
+            int Groups() => Count("<GROUP>");
 
-            On(mapping, () => table.Rows.Add("", "", "NONE", ""));
+            // As a row added in the grid, with the hidden type column left empty.
+            On(mapping, () => table.Rows.Add("", "", null, ""));
             Register("行4セル0に入力してください。");
             On(mapping, () => table.Rows[4]["GROUP_CODE"] = "970");
             Register("行4セル2に入力してください。");
             On(mapping, () => table.Rows[4]["GROUP_NAME"] = "労災");
             Register(null);
             WaitFor(() => File.ReadAllText(AppInfo.PATH_XML_INSURRANCE).Contains("<GROUP_CODE>970</GROUP_CODE>"));
+            Assert.Equal(5, Count("<GROUP_TYPE>NONE</GROUP_TYPE>"));
 
             On(mapping, () =>
             {

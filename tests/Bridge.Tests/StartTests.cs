@@ -1,3 +1,6 @@
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ORCA_Bridge;
 using Xunit;
@@ -28,6 +31,20 @@ namespace Bridge.Tests
             Assert.Equal(_app.Port.ToString(), AppInfo.API_PORT);
             Assert.Equal(5, AppInfo._lstConfigFormatDTOs.Count);
             Assert.True(Connected());
+        }
+
+        [Fact]
+        public void A_connection_test_that_throws_on_settings_without_the_onpremise_flag_is_reported_and_the_start_goes_on()
+        {
+            var settings = File.ReadAllText(AppInfo.PATH_XML_M12_SETTING_API);
+            var load = typeof(frmMenu).GetMethod("LoadInitConfig", BindingFlags.NonPublic | BindingFlags.Instance);
+            File.WriteAllText(AppInfo.PATH_XML_M12_SETTING_API, Regex.Replace(settings, "<WEBORCA_ONPRE>.*</WEBORCA_ONPRE>", ""));
+            _app.UiModal(() => load.Invoke(_app.Menu, null));
+            Assert.StartsWith("Path file xml Settting API", Answer(DialogResult.OK));
+
+            File.WriteAllText(AppInfo.PATH_XML_M12_SETTING_API, settings);
+            _app.Ui(() => load.Invoke(_app.Menu, null));
+            Assert.Equal("False", AppInfo.WEBORCA_ONPRE);
         }
     }
 }
