@@ -55,7 +55,7 @@ namespace ORCA_Bridge
 
             NetworkChange.NetworkAvailabilityChanged += NetworkChange_NetworkAvailabilityChanged;
             _ConnectTimer = new Timer();
-            _ConnectTimer.Elapsed += OnElapsed_TimersTimer; ;
+            _ConnectTimer.Elapsed += OnElapsed_TimersTimer;
             _ConnectTimer.Interval = 1000 * 5;
             _ConnectTimer.Start();
             _isProcessing = false;
@@ -362,7 +362,7 @@ namespace ORCA_Bridge
                 AppInfo._websocket.Error += Websocket_Error;
                 AppInfo._websocket.Closed += Websocket_Closed;
                 AppInfo._websocket.MessageReceived += Websocket_MessageReceived;
-                AppInfo._websocket.DataReceived += Websocket_DataReceived; ;
+                AppInfo._websocket.DataReceived += Websocket_DataReceived;
                 AppInfo._websocket.EnableAutoSendPing = true;
                 AppInfo._websocket.AutoSendPingInterval = 30;
                 AppInfo._websocket.Open();
@@ -1038,12 +1038,12 @@ namespace ORCA_Bridge
                     Base_Date = "",
                 },
             };
-            string passphrase = AppInfo.PATH_PEM;
-            string pathPeM = AppInfo.PASSWORD_PEM;
+            string pathPem = AppInfo.PATH_PEM;
+            string passwordPem = AppInfo.PASSWORD_PEM;
             string apiUser = AppInfo.API_USER;
             string apiPass = AppInfo.API_KEY;
             string apiServer = AppInfo.SERVER_API + ":" + AppInfo.API_PORT;
-            bool response = await ConnectAPI.TestAPI<JSONResult<List<data>>>(passphrase, pathPeM, apiUser, apiPass, apiServer, requestData);
+            bool response = await ConnectAPI.TestAPI<JSONResult<List<data>>>(pathPem, passwordPem, apiUser, apiPass, apiServer, requestData);
 
             if (response)
             {
