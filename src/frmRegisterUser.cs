@@ -18,12 +18,12 @@ namespace ORCA_Bridge
     public partial class frmRegisterUser : Form
     {
         private int _intMaxScreenID = 0;
-        private int _intSreenIDSelectted = 0;
+        private int _intScreenIDSelected = 0;
         private List<DB_M12_Detail_Select_Item> _lstM12DetailSelectItem = new List<DB_M12_Detail_Select_Item>();
         public LST_REGISTER_USER _lstRegisterUser = new LST_REGISTER_USER();
         private static readonly ILog Log4Net = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private List<int> _ilnEditing = new List<int>();
+        private List<int> _lstEditingIndex = new List<int>();
 
         public frmRegisterUser()
         {
@@ -40,7 +40,7 @@ namespace ORCA_Bridge
             {
                 LoadComboboxScreens();
                 voidLoadDataAndGrdListFromXML();
-                _ilnEditing.Clear();
+                _lstEditingIndex.Clear();
             }
             catch (Exception exception)
             {
@@ -53,11 +53,11 @@ namespace ORCA_Bridge
 
         private void btnAddNew_Click(object sender, EventArgs e)
         {
-            // _ilnEditing holds the lstM12_IMPORT indexes of the entries whose checkbox was clicked
+            // _lstEditingIndex holds the lstM12_IMPORT indexes of the entries whose checkbox was clicked
             // an odd number of times since the last clear. Before leaving the current view, each
             // one's STATUS_CHECK is overwritten: an empty value becomes "true" and any other value
             // becomes "false".
-            foreach (var intIndex in _ilnEditing)
+            foreach (var intIndex in _lstEditingIndex)
             {
                 if (string.IsNullOrEmpty(_lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK))
                 {
@@ -68,7 +68,7 @@ namespace ORCA_Bridge
                     _lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK = @"false";
                 }
             }
-            _ilnEditing.Clear();
+            _lstEditingIndex.Clear();
 
             var frmAddOrEdit = new frmAddOrEdit(cboScreens.Text, _intMaxScreenID, _lstRegisterUser, cboScreens.SelectedValue.ToString())
             {
@@ -125,7 +125,7 @@ namespace ORCA_Bridge
             var strPathFileM12Detail = AppInfo.PATH_XML_M12_DETAIL;
             // Only the screen file is written here. The select-item file is written on delete.
             SaveListScreenToXml(_lstRegisterUser, strPathFileM12Detail);
-            _ilnEditing.Clear();
+            _lstEditingIndex.Clear();
         }
 
 
@@ -138,7 +138,7 @@ namespace ORCA_Bridge
             // and SelectedIndex raises this event before any XML has been loaded.
             if (cboScreens.Tag.ToString() == "0") return;
 
-            foreach (int intIndex in _ilnEditing)
+            foreach (int intIndex in _lstEditingIndex)
             {
                 if (string.IsNullOrEmpty(_lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK))
                 {
@@ -149,11 +149,11 @@ namespace ORCA_Bridge
                     _lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK = @"false";
                 }
             }
-            _ilnEditing.Clear();
+            _lstEditingIndex.Clear();
 
             var combobox = (Item)cboScreens.SelectedItem;
             // Remembered so that a reload from XML shows the category currently selected.
-            _intSreenIDSelectted = int.Parse(cboScreens.SelectedValue.ToString());
+            _intScreenIDSelected = int.Parse(cboScreens.SelectedValue.ToString());
             ReloadDataGrid(combobox.Id);
         }
 
@@ -172,7 +172,7 @@ namespace ORCA_Bridge
 
                 if (dataGridView.Columns[e.ColumnIndex].Name.Equals(colButton.Name))
                 {
-                    foreach (var intIndex in _ilnEditing)
+                    foreach (var intIndex in _lstEditingIndex)
                     {
                         // The clicked row itself is left out of the reset.
                         if (intIndex == intListIndex)
@@ -186,7 +186,7 @@ namespace ORCA_Bridge
                             _lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK = @"false";
                         }
                     }
-                    _ilnEditing.Clear();
+                    _lstEditingIndex.Clear();
 
                     var strCellValue = dataGridView.Rows[e.RowIndex].Cells[colAutoId.Name].Value.ToString();
                     var frmAddOrEdit = new frmAddOrEdit(cboScreens.Text, strCellValue, _lstRegisterUser, cboScreens.SelectedValue.ToString())
@@ -199,7 +199,7 @@ namespace ORCA_Bridge
                 }
                 if (dataGridView.Columns[e.ColumnIndex].Name.Equals(btnDelete.Name))
                 {
-                    foreach (var intIndex in _ilnEditing)
+                    foreach (var intIndex in _lstEditingIndex)
                     {
                         if (intIndex == intListIndex)
                             continue;
@@ -212,7 +212,7 @@ namespace ORCA_Bridge
                             _lstRegisterUser.lstM12_IMPORT[intIndex].STATUS_CHECK = @"false";
                         }
                     }
-                    _ilnEditing.Clear();
+                    _lstEditingIndex.Clear();
 
                     if (
                         MessageBox.Show(@"削除します。よろしいですか？", @"ORCA_Bridge", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
@@ -232,7 +232,7 @@ namespace ORCA_Bridge
                             return;
                         }
 
-                        var strPathFileDetailSelectItem = AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM;
+                        var strPathFileDetailSelectItem = AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM;
                         // The select-item file is rebuilt from the remaining entries, so the
                         // select items of the removed entry are dropped with it.
                         SaveListDetailSelectItemToXml(_lstRegisterUser, strPathFileDetailSelectItem);
@@ -251,13 +251,13 @@ namespace ORCA_Bridge
                 {
                     // A second click on the same row removes it again, so only rows with a pending
                     // toggle are tracked.
-                    if (!_ilnEditing.Contains(intListIndex))
+                    if (!_lstEditingIndex.Contains(intListIndex))
                     {
-                        _ilnEditing.Add(intListIndex);
+                        _lstEditingIndex.Add(intListIndex);
                     }
                     else
                     {
-                        _ilnEditing.Remove(intListIndex);
+                        _lstEditingIndex.Remove(intListIndex);
                     }
                 }
             }
@@ -294,13 +294,13 @@ namespace ORCA_Bridge
             {
                 // The select items must be loaded first, because voidLoadGrdListFromXML hands them
                 // out to the screens it reads.
-                string strPathFileDetailSelectItem = AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM;
+                string strPathFileDetailSelectItem = AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM;
                 voidLoadDetailSelectItemFromXML(strPathFileDetailSelectItem);
 
                 string strPathXMLDBM12Detail = AppInfo.PATH_XML_M12_DETAIL;
                 voidLoadGrdListFromXML(strPathXMLDBM12Detail);
 
-                ReloadDataGrid(_intSreenIDSelectted);
+                ReloadDataGrid(_intScreenIDSelected);
 
                 SettingGridView();
             }
@@ -519,9 +519,7 @@ namespace ORCA_Bridge
 
                     }
 
-                    var dt = new DataTable();
-
-                    dt = this.ListToDataTable(_lstRegisterUser.lstM12_IMPORT);
+                    var dt = this.ListToDataTable(_lstRegisterUser.lstM12_IMPORT);
 
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
@@ -608,9 +606,7 @@ namespace ORCA_Bridge
             // Index 1 is the second item, so the form opens on category Id 2.
             cboScreens.SelectedIndex = 1;
 
-            var screenId = cboScreens.SelectedValue.ToString();
-
-            _intSreenIDSelectted = int.Parse(cboScreens.SelectedValue.ToString());
+            _intScreenIDSelected = int.Parse(cboScreens.SelectedValue.ToString());
             cboScreens.Tag = 1;
         }
         #endregion
