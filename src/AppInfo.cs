@@ -17,7 +17,7 @@ namespace ORCA_Bridge
         public static string PATH_XML = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML");
         public static string PATH_XML_M12_SETTING_API => Path.Combine(PATH_XML, "M21_CONFIG_CONNECT_API.xml");
         public static string PATH_XML_M12_DETAIL => Path.Combine(PATH_XML, "M12_SCREEN.xml");
-        public static string PATH_XML_M12_DETAIL_SELECT_TEM => Path.Combine(PATH_XML, "M12_DETAIL_SELECT_ITEM.xml");
+        public static string PATH_XML_M12_DETAIL_SELECT_ITEM => Path.Combine(PATH_XML, "M12_DETAIL_SELECT_ITEM.xml");
         public static string PATH_XML_INSURRANCE => Path.Combine(PATH_XML, "INSURRANCE.xml");
         public static string PATH_XML_GEE_CONFIG_FILE => Path.Combine(PATH_XML, "GEE_CONFIG.xml");
         public static string PATH_XML_ACCOUNT => Path.Combine(PATH_XML, "ACCOUNT.xml");

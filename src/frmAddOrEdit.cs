@@ -152,7 +152,7 @@ namespace ORCA_Bridge
             }
 
             frmRegisterUser.SaveListScreenToXml(_lstRegisterUser, AppInfo.PATH_XML_M12_DETAIL);
-            frmRegisterUser.SaveListDetailSelectItemToXml(_lstRegisterUser, AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM);
+            frmRegisterUser.SaveListDetailSelectItemToXml(_lstRegisterUser, AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM);
             Log4Net.Info($"Form {Name} -btnSave_Click: " + entry.SCREEN_ID);
             DialogResult = DialogResult.OK;
         }

@@ -81,7 +81,7 @@ namespace Bridge.Tests
 
             var entry = Entry();
             Assert.Equal(new[] { "1", "2", dir, "True" }, new[] { entry.SCREEN_ID, entry.CATEGORIES_ID, entry.SCRIPT_FILE, entry.STATUS_CHECK });
-            Assert.Equal(new[] { "1:1:Patient_ID", "1:2:WholeName" }, Read<LST_M12_Detail_Select_Item>(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM).lstM12_Detail_Select_Item.Select(t => t.SCREEN_ID + ":" + t.ORDER_ITEM + ":" + t.KEY));
+            Assert.Equal(new[] { "1:1:Patient_ID", "1:2:WholeName" }, Read<LST_M12_Detail_Select_Item>(AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM).lstM12_Detail_Select_Item.Select(t => t.SCREEN_ID + ":" + t.ORDER_ITEM + ":" + t.KEY));
             On(register, () => Assert.Equal("患者CSV", Find<DataGridView>(register, "grdList").Rows[0].Cells["colName"].Value));
 
             _app.Control("patient", OutputTests.Patient);
@@ -106,7 +106,7 @@ namespace Bridge.Tests
             Assert.Equal("削除します。よろしいですか？", Answer(DialogResult.Yes));
             Assert.Equal("削除しました。", Answer(DialogResult.OK));
             Assert.Empty(Read<LST_M12_SCREEN>(AppInfo.PATH_XML_M12_DETAIL).lstM12_SCREEN);
-            Assert.Empty(Read<LST_M12_Detail_Select_Item>(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM).lstM12_Detail_Select_Item);
+            Assert.Empty(Read<LST_M12_Detail_Select_Item>(AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM).lstM12_Detail_Select_Item);
 
             CloseWorkWindow(main);
         }
@@ -131,9 +131,9 @@ namespace Bridge.Tests
         [Fact]
         public void Register_screen_lists_entries_without_the_select_item_file_and_reports_a_delete_it_could_not_save()
         {
-            var items = File.ReadAllText(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM);
+            var items = File.ReadAllText(AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM);
             OutputTests.Screens(OutputTests.Screen("2", "CSV", _app.Root, "a.csv", "", 65001));
-            File.Delete(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM);
+            File.Delete(AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM);
             var main = _app.OpenWorkWindow("frmRegisterUser");
             var register = Find<Form>(main, "frmRegisterUser");
             On(register, () => Assert.Equal("CSV", Find<DataGridView>(register, "grdList").Rows[0].Cells["colName"].Value));
@@ -146,7 +146,7 @@ namespace Bridge.Tests
 
             Directory.Delete(AppInfo.PATH_XML_M12_DETAIL);
             OutputTests.Screens();
-            File.WriteAllText(AppInfo.PATH_XML_M12_DETAIL_SELECT_TEM, items);
+            File.WriteAllText(AppInfo.PATH_XML_M12_DETAIL_SELECT_ITEM, items);
             CloseWorkWindow(main);
         }
 
