@@ -141,14 +141,14 @@ namespace ORCA_Bridge
                     sourceInsurrance.Clear();
                 }
 
-                foreach (var iProd in _insuarrances.GROUPS)
+                foreach (var group in _insuarrances.GROUPS)
                 {
-                    DataRow Prodrowwise = sourceInsurrance.NewRow();
-                    Prodrowwise["GROUP_NUMBER"] = iProd.GROUP_NUMBER;
-                    Prodrowwise["GROUP_NAME"] = iProd.GROUP_NAME;
-                    Prodrowwise["GROUP_CODE"] = iProd.GROUP_CODE;
-                    Prodrowwise["GROUP_TYPE"] = iProd.GROUP_TYPE;
-                    sourceInsurrance.Rows.Add(Prodrowwise);
+                    DataRow groupRow = sourceInsurrance.NewRow();
+                    groupRow["GROUP_NUMBER"] = group.GROUP_NUMBER;
+                    groupRow["GROUP_NAME"] = group.GROUP_NAME;
+                    groupRow["GROUP_CODE"] = group.GROUP_CODE;
+                    groupRow["GROUP_TYPE"] = group.GROUP_TYPE;
+                    sourceInsurrance.Rows.Add(groupRow);
                 }
                 dgInsuarrance.DataSource = sourceInsurrance;
             }
@@ -326,14 +326,14 @@ namespace ORCA_Bridge
                     sourceInsurrance.Rows.Clear();
                 }
 
-                foreach (var iProd in _insuarrances.GROUPS)
+                foreach (var group in _insuarrances.GROUPS)
                 {
-                    DataRow Prodrowwise = sourceInsurrance.NewRow();
-                    Prodrowwise["GROUP_NUMBER"] = iProd.GROUP_NUMBER;
-                    Prodrowwise["GROUP_NAME"] = iProd.GROUP_NAME;
-                    Prodrowwise["GROUP_CODE"] = iProd.GROUP_CODE;
-                    Prodrowwise["GROUP_TYPE"] = iProd.GROUP_TYPE;
-                    sourceInsurrance.Rows.Add(Prodrowwise);
+                    DataRow groupRow = sourceInsurrance.NewRow();
+                    groupRow["GROUP_NUMBER"] = group.GROUP_NUMBER;
+                    groupRow["GROUP_NAME"] = group.GROUP_NAME;
+                    groupRow["GROUP_CODE"] = group.GROUP_CODE;
+                    groupRow["GROUP_TYPE"] = group.GROUP_TYPE;
+                    sourceInsurrance.Rows.Add(groupRow);
                 }
             }
             catch (Exception ex)
