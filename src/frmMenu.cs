@@ -876,7 +876,7 @@ namespace ORCA_Bridge
                              "</system01_managereq> " +
                              "</data> ";
 
-            xmlio2 response = await ConnectAPI.CallAPIJapanCode<xmlio2>(url, strTemp);
+            xmlio2 response = await ConnectAPI.CallAPIJapanCode<xmlio2>(url, strTemp).ConfigureAwait(false);
             if (response != null)
             {
                 _flagAPI = true;
@@ -894,7 +894,7 @@ namespace ORCA_Bridge
             string url = AppInfo.URL_ZALLEVEX_ORCARE + pnCode;
             string user = AppInfo.USER_NAME_ZALLEVEX_ORCARE;
             
-            string response = await ConnectAPI.GetAPIPassword(url, user, passWord);
+            string response = await ConnectAPI.GetAPIPassword(url, user, passWord).ConfigureAwait(false);
             if (response != null)
             {
                 _flagAPI = true;
@@ -925,7 +925,7 @@ namespace ORCA_Bridge
                                     "</data>\t" +
                                     "</data>\t"
                                     , data_ID);
-            Object response = await ConnectAPI.CallAPIFromServerJson<Object>(url, content);
+            Object response = await ConnectAPI.CallAPIFromServerJson<Object>(url, content).ConfigureAwait(false);
             if (response != null)
             {
                 _flagAPI = true;
@@ -948,7 +948,7 @@ namespace ORCA_Bridge
             {
                 url = AppInfo.SERVER_API + ":" + AppInfo.API_PORT + "/api01rv2/patientgetv2?id=" + patient_ID + "&format=json";
             }
-            ApiPatientInformation result = await ConnectAPI.CallAPIFromServer<ApiPatientInformation>(url, null);
+            ApiPatientInformation result = await ConnectAPI.CallAPIFromServer<ApiPatientInformation>(url, null).ConfigureAwait(false);
             if (result != null && result.patientinfores != null)
             {
                 _flagAPI = true;
@@ -982,7 +982,7 @@ namespace ORCA_Bridge
 
             strTemp = string.Format(strTemp, patient_ID);
 
-            xmlio2 response = await ConnectAPI.CallAPIJapanCode<xmlio2>(url, strTemp);
+            xmlio2 response = await ConnectAPI.CallAPIJapanCode<xmlio2>(url, strTemp).ConfigureAwait(false);
             if (response != null)
             {
                 _flagAPI = true;
@@ -1016,7 +1016,7 @@ namespace ORCA_Bridge
 
             strTemp = string.Format(strTemp, patient_ID, DateTime.Now.ToString("yyyy-MM"));
 
-            xmlio2 response = await ConnectAPI.CallAPIJapanCode<xmlio2>(url, strTemp);
+            xmlio2 response = await ConnectAPI.CallAPIJapanCode<xmlio2>(url, strTemp).ConfigureAwait(false);
             if (response != null)
             {
                 _flagAPI = true;
@@ -1043,7 +1043,7 @@ namespace ORCA_Bridge
             string apiUser = AppInfo.API_USER;
             string apiPass = AppInfo.API_KEY;
             string apiServer = AppInfo.SERVER_API + ":" + AppInfo.API_PORT;
-            bool response = await ConnectAPI.TestAPI<JSONResult<List<data>>>(pathPem, passwordPem, apiUser, apiPass, apiServer, requestData);
+            bool response = await ConnectAPI.TestAPI<JSONResult<List<data>>>(pathPem, passwordPem, apiUser, apiPass, apiServer, requestData).ConfigureAwait(false);
 
             if (response)
             {

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using ORCA_Bridge;
 using ORCA_Bridge.Models;
 using ORCA_Bridge.Utilities;
@@ -39,6 +42,36 @@ namespace Bridge.Tests
             var reply = await ConnectAPI.CallAPIFromServer<ApiPatientInformation>($"http://localhost:{_app.Port}/api01rv2/patientgetv2?id=99999&format=json", null);
             Assert.NotEqual("00", reply.patientinfores.Api_Result);
             Assert.Null(reply.patientinfores.Patient_Information);
+        }
+
+        /// <summary>
+        /// A thread that has shown a message box posts its continuations to the UI thread, which
+        /// the start and the daily activation check block while they wait for an API call.
+        /// </summary>
+        [Fact]
+        public void An_api_call_on_a_thread_that_has_shown_a_message_box_ends_while_the_ui_thread_waits()
+        {
+            var fetch = typeof(frmMenu).GetMethod("GetAPIPatienInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+            var go = new ManualResetEvent(false);
+            var started = new ManualResetEvent(false);
+            Task call = null;
+            var push = new Thread(() =>
+            {
+                MessageBox.Show("CSV出力に失敗しました。ファイル名称が空です。", "ORCA_Bridge");
+                go.WaitOne();
+                call = (Task)fetch.Invoke(_app.Menu, new object[] { "99999" });
+                started.Set();
+            });
+            push.Start();
+            Answer(DialogResult.OK);
+            bool ended = false;
+            _app.Ui(() =>
+            {
+                go.Set();
+                started.WaitOne();
+                ended = call.Wait(10000);
+            });
+            Assert.True(ended);
         }
 
         [Fact]
