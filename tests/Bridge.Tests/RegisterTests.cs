@@ -48,7 +48,8 @@ namespace Bridge.Tests
             On(register, () => Find<DataGridView>(register, "grdList").Rows[0].Cells["colStatus"].Value = status);
             Click(register, "btnRegister");
             Assert.Equal("登録します。よろしいですか？", Answer(DialogResult.OK));
-            WaitFor(() => Entry().STATUS_CHECK == status);
+            // Read as text: the file may be read while the program is writing it.
+            WaitFor(() => File.ReadAllText(AppInfo.PATH_XML_M12_DETAIL).Contains("<STATUS_CHECK>" + status + "</STATUS_CHECK>"));
         }
 
         [Fact]
